@@ -1,0 +1,56 @@
+using System;
+using System.Security.Cryptography;
+using System.Text;
+
+namespace WebScorerClient {
+    /// <summary>
+    /// Encrypts text for submission using only the public key embedded in Resource.PublicKey, so
+    /// this side can encrypt but never decrypt.
+    /// </summary>
+    public class RSAEncryptor
+{
+    public RSAEncryptor()
+    { }
+
+        public string Encrypt(string data)
+        {
+            try
+            {
+                RSACryptoServiceProvider rsa = Create();
+
+                // encrypt data
+                byte[] dataToEncrypt = System.Text.Encoding.UTF8.GetBytes(data);
+                // false selects PKCS#1 v1.5 padding rather than OAEP; input must fit in one RSA
+                // block, so long text throws and yields null.
+                byte[] encryptedData = rsa.Encrypt(dataToEncrypt, false);
+
+                // clear all keys from memory
+                rsa.Clear();
+
+                return Convert.ToBase64String(encryptedData);
+            }
+            catch (Exception ex)
+            {
+                // Any failure, including oversized input or a bad key, is only written to the
+                // console and reported to the caller as a null return.
+                Console.WriteLine(ex.Message);
+            }
+
+            return null;
+        }
+
+        private RSACryptoServiceProvider Create()
+        {
+            CspParameters cp = new CspParameters
+            {
+                Flags = CspProviderFlags.UseMachineKeyStore
+            };
+            // UseMachineKeyStore puts the key container in the machine store, which avoids needing
+            // a loaded user profile.
+            RSACryptoServiceProvider rsa = new RSACryptoServiceProvider(cp);
+            rsa.FromXmlString(Resource.PublicKey);
+            return rsa;
+        }
+    }
+
+}
