@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Runtime.Serialization.Formatters.Binary;
+using System.Security.Cryptography;
 using ExTime;
 using Newtonsoft.Json;
 using Webscorer.Classes;
@@ -35,10 +36,14 @@ namespace Example
             stream.Position = 0;
             var read = (ExTimeKisa)formatter.Deserialize(stream);
 
-            string password = new RSAEncryptor().Encrypt(args[1]);
-            if (password == null)
+            string password;
+            try
             {
-                Console.Error.WriteLine("the password could not be encrypted (too long for the key?)");
+                password = new RSAEncryptor().Encrypt(args[1]);
+            }
+            catch (CryptographicException ex)
+            {
+                Console.Error.WriteLine("the password could not be encrypted: " + ex.Message);
                 return 1;
             }
 

@@ -32,7 +32,7 @@ namespace Tests
                 Assert.Equal(text, Decrypt(encrypted));
             }
             Assert.NotNull(encryptor.Encrypt(new string('x', 245)));
-            Assert.Null(encryptor.Encrypt(new string('x', 246)));
+            Assert.Throws<CryptographicException>(() => encryptor.Encrypt(new string('x', 246)));
         }
     }
 }

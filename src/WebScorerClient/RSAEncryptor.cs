@@ -14,29 +14,32 @@ namespace WebScorerClient {
 
         public string Encrypt(string data)
         {
+            RSACryptoServiceProvider rsa = null;
             try
             {
-                RSACryptoServiceProvider rsa = Create();
+                rsa = Create();
 
                 // encrypt data
                 byte[] dataToEncrypt = System.Text.Encoding.UTF8.GetBytes(data);
                 // false selects PKCS#1 v1.5 padding rather than OAEP; input must fit in one RSA
-                // block, so long text throws and yields null.
+                // block, so long text throws.
                 byte[] encryptedData = rsa.Encrypt(dataToEncrypt, false);
-
-                // clear all keys from memory
-                rsa.Clear();
 
                 return Convert.ToBase64String(encryptedData);
             }
             catch (Exception ex)
             {
-                // Any failure, including oversized input or a bad key, is only written to the
-                // console and reported to the caller as a null return.
+                // Any failure, including oversized input or a bad key, is written to the console
+                // and passed on to the caller.
                 Console.WriteLine(ex.Message);
+                throw;
             }
-
-            return null;
+            finally
+            {
+                // clear all keys from memory, also when Encrypt throws
+                if (rsa != null)
+                    rsa.Clear();
+            }
         }
 
         private RSACryptoServiceProvider Create()
