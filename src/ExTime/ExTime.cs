@@ -55,7 +55,7 @@ namespace ExTime
         public byte tasa_sija_tieto;
         public byte sarjan_paremmuus;
         /// <summary>
-        /// These two ints are serialized as part of the class data even though the shown code never
+        /// These two ints are serialized as part of the class data even though this code never
         /// reads them.
         /// </summary>
         public int A_st_long;
@@ -108,7 +108,7 @@ namespace ExTime
         public string piiri;
         /// <summary>
         /// status is an unsigned 32-bit value stored as raw data, with no meaning given to it in
-        /// the shown code.
+        /// this code.
         /// </summary>
         public uint status;
     }
