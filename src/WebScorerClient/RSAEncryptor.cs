@@ -20,7 +20,7 @@ namespace WebScorerClient {
                 rsa = Create();
 
                 // encrypt data
-                byte[] dataToEncrypt = System.Text.Encoding.UTF8.GetBytes(data);
+                byte[] dataToEncrypt = Encoding.UTF8.GetBytes(data);
                 // false selects PKCS#1 v1.5 padding rather than OAEP; input must fit in one RSA
                 // block, so long text throws.
                 byte[] encryptedData = rsa.Encrypt(dataToEncrypt, false);
